@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour
+{
+    public Vector2 destination;
+    Camera cam;
+
+    public float speed;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        cam = Camera.main;
+        Branch [] branches = FindObjectsOfType<Branch>();
+        
+        // The start point is positive infinity, so the first branch is always closer. The
+        // comparison uses the branch position, but the stored point includes the offset.
+        Vector2 closest = Vector2.positiveInfinity;
+        foreach (Branch branch in branches)
+        {
+            if(Vector2.Distance(transform.position, branch.transform.position) < 
+                Vector2.Distance(transform.position, closest))
+            {
+                closest = (Vector2)branch.transform.position + branch.offset;
+            }
+        }
+        destination = closest;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // A 0.02 dead zone stops jitter, since each step moves a fixed speed times deltaTime.
+        if(Vector2.Distance(transform.position, destination) > 0.02f)
+        {
+            MoveTowards(destination);
+        }
+    }
+
+    void MoveTowards(Vector2 dest)
+    {
+        Vector2 path = dest - (Vector2) transform.position;
+        transform.Translate(path.normalized*Time.deltaTime*speed);
+    }
+}
