@@ -56,8 +56,8 @@ public class characterManager : MonoBehaviour
 		}
 	}
 
-	// Start is called before the first frame update
-    void Start()
+	// Awake runs before any Start, so the list is filled before dialogos uses it
+    void Awake()
     {
 		Debug.Log("inicializa  manager");
     	caixaDeDialogo = FindObjectOfType<dialogos>();
@@ -69,8 +69,8 @@ public class characterManager : MonoBehaviour
 
     	listaPersonagens = new string[numPersonagens];
 
-    	// Must run before any trocaPersonagem call; dialogos calls it from its own Start, so Start
-    	// order between the two objects matters.
+    	// Filled in Awake, before dialogos calls trocaPersonagem from its own Start, whichever object
+    	// starts first.
     	listaPersonagens[1] = "clow";
     	listaPersonagens[2] = "tofurkey";
     	listaPersonagens[3] = "chouetty";

@@ -89,8 +89,8 @@ public class dialogos : MonoBehaviour
         
         // Scene 0 keeps whatever sprite is already placed in the scene.
         if(cena > 0){
-            // Called right after the character manager may have been found, but it relies on
-            // listaPersonagens already being filled by that manager's Start.
+            // listaPersonagens was filled in the character manager's Awake, which runs before this
+            // Start.
             personagem.trocaPersonagem(cena);
             //novamente digo que essa implementação ficou feia
          personagem.mexeAlturaPersonagem(indiceMexeAlturaPersonagem[cena]);
