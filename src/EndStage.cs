@@ -44,15 +44,6 @@ public class EndStage : MonoBehaviour
         errorPenaltyLabel.text += " "+ errorPenalty;
         totalScoreLabel.text += " "+ totalScore;
 
-        if(totalScore<minScore && GameObject.Find("NextStage")!=null)
-        {
-            // Points the button back to the current stage (numFase - 1) so it retries instead of
-            // advancing.
-            GameObject.Find("NextStage").GetComponent<BotaoNext>().numFase--;
-            GameObject.Find("NextStage").GetComponentInChildren<Text>().text = "Try Again";
-            
-        }
-
         if(totalScore>=minScore)
         {
             // After a pass numFase is unchanged, so this unlocks the following stage.
@@ -60,8 +51,7 @@ public class EndStage : MonoBehaviour
         }
         if(totalScore>=threeStar){
             // Stored as 31, 21, 11 or 1 so Score's thresholds of 30, 20 and 10 map them to 3, 2, 1
-            // or 0 stars. After a fail, numFase - 1 points one stage lower, since it was already
-            // decremented.
+            // or 0 stars. numFase is lowered only below, so numFase - 1 is the stage just played.
             PlayerPrefs.SetInt("scorefase"+(GameObject.Find("NextStage").GetComponent<BotaoNext>().numFase -1),31);
         }else if(totalScore>=twoStar){
             PlayerPrefs.SetInt("scorefase"+(GameObject.Find("NextStage").GetComponent<BotaoNext>().numFase -1),21);
@@ -72,6 +62,15 @@ public class EndStage : MonoBehaviour
         }else{
 
             PlayerPrefs.SetInt("scorefase"+(GameObject.Find("NextStage").GetComponent<BotaoNext>().numFase -1),1);
+        }
+
+        if(totalScore<minScore && GameObject.Find("NextStage")!=null)
+        {
+            // Points the button back to the current stage (numFase - 1) so it retries instead of
+            // advancing.
+            GameObject.Find("NextStage").GetComponent<BotaoNext>().numFase--;
+            GameObject.Find("NextStage").GetComponentInChildren<Text>().text = "Try Again";
+            
         }
     }
     // Start is called before the first frame update

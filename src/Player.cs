@@ -13,12 +13,12 @@ public class Player : MonoBehaviour
         cam = Camera.main;
         Branch [] branches = FindObjectsOfType<Branch>();
         
-        // The start point is positive infinity, so the first branch is always closer. The
-        // comparison uses the branch position, but the stored point includes the offset.
+        // The start point is positive infinity, so the first branch is always closer. Both sides
+        // of the comparison are perch points, the branch position plus its offset.
         Vector2 closest = Vector2.positiveInfinity;
         foreach (Branch branch in branches)
         {
-            if(Vector2.Distance(transform.position, branch.transform.position) < 
+            if(Vector2.Distance(transform.position, (Vector2)branch.transform.position + branch.offset) < 
                 Vector2.Distance(transform.position, closest))
             {
                 closest = (Vector2)branch.transform.position + branch.offset;

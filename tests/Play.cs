@@ -1,5 +1,7 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -22,4 +24,8 @@ public abstract class Play
     /// <summary>The last line that shows the named object.</summary>
     protected static string Shown(string output, string name) =>
         output.Split('\n').Last(l => l.TrimStart().StartsWith(name + " at ")).Trim();
+
+    /// <summary>The first number after the given text in a shown line.</summary>
+    protected static float Number(string line, string after) =>
+        float.Parse(Regex.Match(line, Regex.Escape(after) + @"(-?[\d.]+)").Groups[1].Value, CultureInfo.InvariantCulture);
 }
