@@ -160,6 +160,14 @@ public class Shape : MonoBehaviour {
 
     public static float getYatX(float x, LineRenderer lr) {
         List<Vector2> list = toList(lr);
+        // Interpolated on the first segment whose x range holds x; 0 where none does.
+        for (int i = 0; i < list.Count - 1; i++) {
+            Vector2 a = list[i];
+            Vector2 b = list[i + 1];
+            if ((a.x <= x && x <= b.x) || (b.x <= x && x <= a.x)) {
+                return a.x == b.x ? a.y : a.y + (x - a.x) * (b.y - a.y) / (b.x - a.x);
+            }
+        }
         return 0;
     }
 
@@ -209,8 +217,8 @@ public class Shape : MonoBehaviour {
         LineRenderer lr = (LineRenderer)myLine.AddComponent(typeof(LineRenderer));
         lr.positionCount = list.Count;
         lr.widthMultiplier = 0.2f;
-        foreach(var v in list) {
-            lr.SetPosition(list.IndexOf(v), v);
+        for(int i = 0; i < list.Count; i++) {
+            lr.SetPosition(i, list[i]);
         }
         return myLine;
     }
