@@ -30,7 +30,7 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
         public static T[] FindObjectsOfType<T>() where T : Object =>
-            Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
+            Engine.scene.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
     }
 
     public class Component : Object
@@ -101,7 +101,7 @@ namespace UnityEngine
             return found;
         }
 
-        public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
+        public static GameObject Find(string name) => Engine.scene.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
     }
 
     public class Transform : Component, IEnumerable
