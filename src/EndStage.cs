@@ -44,6 +44,9 @@ public class EndStage : MonoBehaviour
         errorPenaltyLabel.text += " "+ errorPenalty;
         totalScoreLabel.text += " "+ totalScore;
 
+        // Without a NextStage button the stage's number is unknown, so nothing is stored.
+        if(GameObject.Find("NextStage")==null) return;
+
         if(totalScore>=minScore)
         {
             // After a pass numFase is unchanged, so this unlocks the following stage.

@@ -30,7 +30,7 @@ public class Player : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // A 0.02 dead zone stops jitter, since each step moves a fixed speed times deltaTime.
+        // Within 0.02 of the destination the player stands still.
         if(Vector2.Distance(transform.position, destination) > 0.02f)
         {
             MoveTowards(destination);
@@ -40,6 +40,7 @@ public class Player : MonoBehaviour
     void MoveTowards(Vector2 dest)
     {
         Vector2 path = dest - (Vector2) transform.position;
-        transform.Translate(path.normalized*Time.deltaTime*speed);
+        // The step never goes past the destination, so a fast player lands on it instead of jittering.
+        transform.Translate(path.normalized*Mathf.Min(Time.deltaTime*speed, path.magnitude));
     }
 }

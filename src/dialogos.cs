@@ -53,7 +53,7 @@ public class dialogos : MonoBehaviour
     //no nosso script da animação da lira, foi mais prático mexer direto na animação, por isso
     //me deixei levar e fiz dessa forma aqui, o ideal seria sempre ser na animação, mas como o indice
     //começa em 0, o jeito do arranjo tbm ficou meio gambiarra!
-	private int [] indiceMexeAlturaPersonagem = new int[numFases];
+	private int [] indiceMexeAlturaPersonagem = new int[numFases+1];
 
     // a variável personagem corresponde ao singleton characterManager, ela gerencia a mudança
     //de personagem entre os diálogos.
@@ -198,10 +198,9 @@ public class dialogos : MonoBehaviour
         //Lembrando que quem vai ordernar a fala de cada personagem diferente é o script da caixa de diálogo, eu só contruí a fala
         textoPortugues[4] = "Clow \n Oi, Lyre... Eu estava pensando que todos os outros pássaros cantam de";
         textoPortugues[5] = "Clow \n um jeito tão bonito, menos eu. Ninguém gosta de ouvir meu canto.";
-        textoPortugues[6] = "Clow \n Eu só queria cantar bem...";
+        textoPortugues[5] += " Eu só queria cantar bem...";
 
-        // This overwrites the line set just above, so the Portuguese text of line 6 is only this
-        // one.
+        // Clow's last words close line 5, as in English and French, so line 6 is Lyre's.
         textoPortugues[6] = "Lyre \n Mas o que está dizendo, Clow? Seu canto é lindo do jeito que é!";
         textoPortugues[7] = "Lyre \n Você não deveria se comparar com os outros pássaros.";
         textoPortugues[8] = "Clow \n Você está dizendo isso só para me agradar...";

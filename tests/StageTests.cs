@@ -20,6 +20,18 @@ public class StageTests : Play
     }
 
     [Fact]
+    public void AFastPlayerStopsOnItsPerchInsteadOfSteppingPastIt()
+    {
+        From("fase_1");
+        Player player = UnityEngine.GameObject.Find("Player").GetComponent<Player>();
+        player.speed = 6;
+        for (int i = 0; i < 60; i++)
+            UnityEngine.Engine.Frame();
+
+        Assert.InRange(UnityEngine.Vector2.Distance(player.transform.position, player.destination), 0, 0.02f);
+    }
+
+    [Fact]
     public void FollowingTheMelodyPassesWithThreeStarsAndOpensTheNextStage()
     {
         string[] screens = From("menufase", FollowStageOne.Concat(new[] { "click NextStage", "show", "load menufase", "show" })
