@@ -42,7 +42,7 @@ public class Shape : MonoBehaviour {
         }
             
         for (int i = 0; i < lineRenderer.positionCount; i++) {
-            Vector3 vertex = (Vector3)lineRenderer.GetPosition(i);
+            Vector3 vertex = lineRenderer.GetPosition(i);
             // Any vertex below the tolerance is flattened onto y = 0.
             if (vertex.y < tolerance) {
                 lineRenderer.SetPosition(i, new Vector2(vertex.x, 0));
@@ -56,7 +56,7 @@ public class Shape : MonoBehaviour {
         }
 
         for (int i = 0; i < lineRenderer.positionCount; i++) {
-            Vector3 vertex = (Vector3)lineRenderer.GetPosition(i);
+            Vector3 vertex = lineRenderer.GetPosition(i);
             lineRenderer.SetPosition(i, new Vector2(vertex.x * factor.x, vertex.y * factor.y));
         }
     }
@@ -82,8 +82,7 @@ public class Shape : MonoBehaviour {
     }
 
     public void flipThis() {
-        LineRenderer lr = flipShape(lineRenderer);
-        lineRenderer = lr;
+        lineRenderer = flipShape(lineRenderer);
     }
 
     public LineRenderer getLineRenderer() {
@@ -121,14 +120,12 @@ public class Shape : MonoBehaviour {
     }
 
     private static float average(ICollection<float> col) {
-        float a = 0;
-        float b;
+        float sum = 0;
         foreach (float f in col) {
-            b = (float)f;
-            a += b;
+            sum += f;
         }
         // An empty collection gives 0/0, which is NaN.
-        return a / col.Count;
+        return sum / col.Count;
     }
 
     public static float distToClosestPoint(Vector2 point, LineRenderer lr) {
@@ -147,9 +144,9 @@ public class Shape : MonoBehaviour {
         // With fewer than two points the loop never runs, and both ends stay at (0,0). Because the
         // test is strict, ties keep the earlier segment.
         for (int i = 0; i < list.Count - 1; i++) {
-            float a = distToClosestPoint(point, list[i], list[i + 1]);
-            if (a < minDist) {
-                minDist = a;
+            float dist = distToClosestPoint(point, list[i], list[i + 1]);
+            if (dist < minDist) {
+                minDist = dist;
                 res[0] = list[i];
                 res[1] = list[i + 1];
             }
@@ -249,14 +246,14 @@ public class Shape : MonoBehaviour {
         Vector2 middle = (original[(original.Count / 2) - 1] + original[original.Count / 2]) / 2;
 
         original.Insert(original.Count / 2, middle);
-        List<Vector2> right = original.GetRange(0, original.IndexOf(middle)+1);
-        List<Vector2> left = original.GetRange(original.IndexOf(middle)+1, original.Count / 2);
+        List<Vector2> left = original.GetRange(0, original.IndexOf(middle)+1);
+        List<Vector2> right = original.GetRange(original.IndexOf(middle)+1, original.Count / 2);
 
-        right = addAveragePoints(right, num);
         left = addAveragePoints(left, num);
+        right = addAveragePoints(right, num);
 
-        List<Vector2> final = new List<Vector2>(right);
-        final.AddRange(left);
+        List<Vector2> final = new List<Vector2>(left);
+        final.AddRange(right);
 
         return final;
     }
