@@ -8,14 +8,11 @@ public class botaoFala : MonoBehaviour
     // função qie chama a próxima fala que vai ser printada na caixa de diálogo
     //ou começa a próxima fase
     public void chamaProximaFala(){
-    	// Both indices are read before the call below, because exibeFala advances falaAtual.
-    	int falaAtualAux = caixaDeDialogo.falaAtual;
-    	int ultimaFalaAux= caixaDeDialogo.ultimaFala;
         /**
         se faltar falas para printar na cena atual, printa a próxima fala,
         caso contrário chama começa a fase!
         */
-    	if(falaAtualAux < ultimaFalaAux){
+    	if(caixaDeDialogo.falaAtual < caixaDeDialogo.ultimaFala){
     		// ultimaFala is the first line of the next scene, so this stops before showing it.
     		caixaDeDialogo.exibeFala(caixaDeDialogo.falaAtual);
     	}else{

@@ -108,7 +108,7 @@ public class dialogos : MonoBehaviour
         //totalmente separada da primei, depois a gente decidiu fazer um pato fazendo parte da primeira
         //mas quis deixar esse codigo aqui para caso faça um demo com esse trecho demonstrar, que permitiria
         //personagens totalmente isolados que não tem haver com a linha do jogo e permite uso adicional ao desenvolvido
-        if(indiceFala == coxambraAparecePato){
+        if(indiceFala == falaAparecePato){
             // At line 25 the duck sprite (slot 4) replaces the current character and is flipped to
             // face the other way.
             Debug.Log("QUACQUACQUAC");
@@ -343,7 +343,7 @@ public class dialogos : MonoBehaviour
     /// <summary>
     /// The line index where the duck sound and sprite swap fire.
     /// </summary>
-    private static int coxambraAparecePato = 25;
+    private static int falaAparecePato = 25;
     
     
 
