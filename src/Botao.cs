@@ -27,8 +27,7 @@ public class Botao : MonoBehaviour
         // Only unlocked stages get their artwork, become clickable and show stars; locked ones
         // keep the editor setup.
         if(faseDesbloqueada == 1){
-             string nameOfImageToLoad = auxFaseStr;
-             Sprite sprite =Resources.Load(nameOfImageToLoad, typeof(Sprite)) as Sprite;
+             Sprite sprite =Resources.Load(auxFaseStr, typeof(Sprite)) as Sprite;
              GetComponent<Image>().sprite = sprite;
              GetComponent<Button>().interactable = true;
              GetComponentInChildren<Score>().colocaScore(numFase);

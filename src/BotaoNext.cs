@@ -16,7 +16,6 @@ public class BotaoNext : MonoBehaviour
         UnityEngine.SceneManagement.SceneManager.LoadScene(auxFase);
     }
     private void Start() {
-        string auxFaseStr = "fase_"+numFase;
         
 
 
