@@ -24,7 +24,7 @@ public class Branch : MonoBehaviour
             // the destination and the last one updated wins.
             if(GetComponent<BoxCollider2D>().OverlapPoint(point))
             {
-                player.destination = (Vector2) (transform.position+ (Vector3) offset);
+                player.destination = transform.position+ (Vector3) offset;
                 
             }
         }

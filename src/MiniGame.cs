@@ -57,11 +57,11 @@ public class MiniGame : MonoBehaviour
                 audioSource.Play();
 
             started = true;
-            Vector3 f = guide.transform.position;
+            Vector3 guidePosition = guide.transform.position;
 
             // A guide within 0.125 units of the indicator's height counts as a rest in the melody,
             // and no error builds up there.
-            if(Mathf.Abs(f.y - silenceIndicator.transform.position.y)>.125)
+            if(Mathf.Abs(guidePosition.y - silenceIndicator.transform.position.y)>.125)
             {
                 silent = false;
             }

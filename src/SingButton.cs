@@ -10,13 +10,13 @@ public class SingButton : MonoBehaviour {
 
         var cam = Camera.main;
         // The instance is spawned under the camera to pick up its position, then moved to z = 0.
-        GameObject x = Instantiate(minigame, cam.transform);
-        x.transform.position = new Vector3(x.transform.position.x, x.transform.position.y, 0);
-        x.GetComponent<MiniGame>().background = background;
-        x.GetComponent<MiniGame>().lyreHead = lyreHead;
+        GameObject miniGameObject = Instantiate(minigame, cam.transform);
+        miniGameObject.transform.position = new Vector3(miniGameObject.transform.position.x, miniGameObject.transform.position.y, 0);
+        miniGameObject.GetComponent<MiniGame>().background = background;
+        miniGameObject.GetComponent<MiniGame>().lyreHead = lyreHead;
 
         //tirar da camera e colocar lyrenoroot
-        x.transform.parent = null;
+        miniGameObject.transform.parent = null;
 
         background.SetActive(true);
 

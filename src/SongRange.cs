@@ -79,14 +79,14 @@ public class SongRange : MonoBehaviour{
         }
         
         
-        Collider2D[] collider = Physics2D.OverlapCircleAll(transform.position, radius);
-        foreach (Collider2D colide in collider)
+        Collider2D[] colliders = Physics2D.OverlapCircleAll(transform.position, radius);
+        foreach (Collider2D collider in colliders)
         {
-            if (colide.GetComponent<Birb>() != null)
+            if (collider.GetComponent<Birb>() != null)
             {
-                var col = colide.GetComponent<Birb>();
+                var bird = collider.GetComponent<Birb>();
                 // Called every frame while a bird stays inside the circle.
-                col.ListenToSong(this);
+                bird.ListenToSong(this);
             }
         }
         
