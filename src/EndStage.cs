@@ -67,7 +67,7 @@ public class EndStage : MonoBehaviour
             PlayerPrefs.SetInt("scorefase"+(GameObject.Find("NextStage").GetComponent<BotaoNext>().numFase -1),1);
         }
 
-        if(totalScore<minScore && GameObject.Find("NextStage")!=null)
+        if(totalScore<minScore)
         {
             // Points the button back to the current stage (numFase - 1) so it retries instead of
             // advancing.
